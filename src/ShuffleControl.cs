@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class ShuffleControl : MonoBehaviour {
+
+    // Use this for initialization
+    void Start() {
+        
+    }
+
+    // Update is called once per frame
+    void Update() {
+        
+    }
+
+    void OnMouseOver() {
+        if (Input.GetButtonDown("Fire1")) {
+            GlobalVariables.shuffle = true;
+        }
+    }
+
+}
