@@ -161,10 +161,12 @@ public class HighScoresMenu : MonoBehaviour {
 			}
         }
 
+		// The Normal and Hard ranks may have landed first: they stay after the Easy rank.
+		string otherRanks = ranking.text.Contains ("     ") ? ranking.text.Substring (ranking.text.IndexOf ("     ")) : "";
 		if (userRank > 0) {
-			ranking.text = ("EASY Rank: " + userRank.ToString ()); 
+			ranking.text = ("EASY Rank: " + userRank.ToString () + otherRanks); 
 		} else {
-			ranking.text = ("EASY Rank: Unranked");
+			ranking.text = ("EASY Rank: Unranked" + otherRanks);
 		}
 	}
 
