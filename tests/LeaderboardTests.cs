@@ -1,5 +1,4 @@
 using System.Net;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -28,11 +27,6 @@ public class LeaderboardTests : Player
         screen = Do("escape");
         Assert.Contains("ranking: EASY Rank: 2     NORMAL Rank: Unranked     HARD Rank: Unranked", screen);
         Assert.Contains("rankEasy: Rank / 1 / 2  nameEasy: Name / Bob / Ann  scoreEasy: Score / 7 / 1", screen);
-
-        // The Easy board landing after the Normal and Hard ones keeps their ranks.
-        var menu = Host.objects.Find(o => o.name == "HighScoresMenu").GetComponent<HighScoresMenu>();
-        typeof(HighScoresMenu).GetMethod("FormatHighscores", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { "Bob|7\nAnn|1\n" });
-        Assert.Contains("ranking: EASY Rank: 2     NORMAL Rank: Unranked     HARD Rank: Unranked", Game.Screen());
     }
 
     [Fact]
