@@ -94,7 +94,7 @@ public class GameControl : MonoBehaviour {
         }
         letters.Clear();
         GlobalVariables.la2Index = 0;
-        System.Array.Clear(GlobalVariables.letterArray2, 0, 31);
+        System.Array.Clear(GlobalVariables.letterArray2, 0, GlobalVariables.letterArray2.Length);
         GlobalVariables.hint1Flag = false;
         GlobalVariables.hint2Flag = false;
         GlobalVariables.hint3Flag = false;

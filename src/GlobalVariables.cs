@@ -49,8 +49,7 @@ public class GlobalVariables : MonoBehaviour {
 	public static bool shuffle = false;
 
 	/// <summary>
-	/// Fixed at 31 entries; Start clears every one, so the length here and in the Clear call must
-	/// match.
+	/// Fixed at 31 entries; Start clears every one.
 	/// </summary>
 	public static string[] letterArray2 = new string[31];
 
@@ -86,7 +85,7 @@ public class GlobalVariables : MonoBehaviour {
 		scoretext.text = score.ToString();
 		// Statics outlive a scene reload, so every per-game value below is reset here or it would
 		// carry over from the last game.
-		System.Array.Clear(letterArray2, 0, 31);
+		System.Array.Clear(letterArray2, 0, letterArray2.Length);
 		letterCounter3 = 0;
 		gameController = GetComponent<GameControl>();
 		// Slot indexes start at 1, not 0, so the first free position is element 1 of each slot
